@@ -55,7 +55,7 @@ namespace _cymevio
                 Console.WriteLine(brick);
                 MainTree.PutBrick(brick);
 
-            } while (MainTree.AvailableBricks.Count > 14);
+            } while (MainTree.AvailableBricks.Count > 7);
 
             TreeBuilder.Root = new Node(brick, new TreeBuilder(MainTree.AvailableBricks));
             TreeBuilder.Build();

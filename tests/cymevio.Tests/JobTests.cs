@@ -51,5 +51,29 @@ namespace _cymevio.Tests
             }
         }
 
+        [Fact]
+        public void TreePhaseAnswersLegallyToTheEndOfTheGame()
+        {
+            // seed 3 fails when the bot hands over to the tree search with 14 bricks left
+            var random = new Random(3);
+            using var judge = new Judge(15);
+            var obstacles = new SortedSet<string>();
+            while (obstacles.Count < 22)
+                obstacles.Add($"{{{random.Next(15)};{random.Next(15)}}}");
+            judge.SetUp(string.Join(",", obstacles));
+            string answer = judge.Send("start");
+            while (true)
+            {
+                judge.Place(answer);
+                List<string> free = judge.FreeBricks();
+                if (free.Count == 0)
+                    break;
+                string brick = free[random.Next(free.Count)];
+                judge.Place(brick);
+                if (judge.FreeBricks().Count == 0)
+                    break;
+                answer = judge.Send(brick);
+            }
+        }
     }
 }

@@ -30,5 +30,17 @@ namespace _cymevio.Tests
             Assert.DoesNotContain(tree.AvailableBricks, b => b.FirstPoint.Equals(corner) || b.SecondPoint.Equals(corner));
         }
 
+        [Fact]
+        public void SearchAnswersWithTheMoveThatLeavesTheOpponentNothing()
+        {
+            new Board(5); // sets Board.Size, which the points wrap at
+            Brick left = new Brick(0, 0, 1, 0), middle = new Brick(1, 0, 2, 0), right = new Brick(2, 0, 3, 0);
+            Brick opponents = new Brick(0, 2, 1, 2);
+            TreeBuilder tree = new TreeBuilder(new HashSet<Brick> { left, middle, right, opponents });
+            TreeBuilder.Root = new Node(new Brick(3, 3, 4, 3), tree);
+            TreeBuilder.Root.Search();
+            tree.PutBrickInTree(new Brick(1, 2, 0, 2));
+            Assert.Equal(middle, tree.GetNextStep());
+        }
     }
 }
