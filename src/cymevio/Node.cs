@@ -52,7 +52,7 @@ namespace _cymevio
                 }
                 else if(data == 1 && !MyTurn)
                 {
-                    Value-=-100;
+                    Value -= 100;
                     ret = 1;
                 }
             }

@@ -40,6 +40,7 @@ namespace _cymevio.Tests
             TreeBuilder.Root = new Node(new Brick(3, 3, 4, 3), tree);
             TreeBuilder.Root.Search();
             tree.PutBrickInTree(new Brick(1, 2, 0, 2));
+            Assert.True(TreeBuilder.Root.Value < 0); // an opponent's brick that leaves a winning answer scores low, as a win does
             Assert.Equal(middle, tree.GetNextStep());
         }
     }
